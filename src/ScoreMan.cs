@@ -1,0 +1,5 @@
+public class ScoreMan
+{
+    //Videos watched
+    public static int score;
+}
