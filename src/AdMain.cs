@@ -70,7 +70,7 @@ public class AdMain : MonoBehaviour
         PlayerPrefs.SetFloat("RUPEESAVE", rupees);
 
         //Update Balance
-        rupeeText.text = "" + rupees.ToString("f2");
+        rupeeText.text = rupees.ToString("f2");
 
         //StageOpen
         if (rupees >= 3)
